@@ -1,0 +1,13 @@
+global using System;
+global using System.Collections.Generic;
+global using System.ComponentModel;
+global using System.Data;
+global using System.Diagnostics;
+global using System.Drawing;
+global using System.IO;
+global using System.Linq;
+global using System.Text;
+global using System.Windows.Forms;
+global using System.Windows.Forms.DataVisualization.Charting;
+global using OfficeOpenXml;
+global using ExcelAnalyzer;
