@@ -1291,6 +1291,9 @@ namespace ExcelAnalyzer {
 			return textBoxEndDate;
 		}
 
+		/// <summary>
+		/// Rates apply between the start and end thresholds.
+		/// </summary>
 		private class TierPricing {
 			public double StartThreshold { get; set; }
 			public double EndThreshold { get; set; }
@@ -1301,13 +1304,17 @@ namespace ExcelAnalyzer {
 
 		/// <summary>
 		/// Converts implicitly to and from a five-item tuple. The object fields are copied through
-		/// as they are.
+		/// as they are. Positional order matters: the tuple conversions map Item1, Item3 and Item5
+		/// to the three rates and pass the two object slots through unchanged.
 		/// </summary>
 		internal record struct NewStruct(double Peak, object Item2, double OffPeak, object Item4, double SuperOffPeak) {
 			public static implicit operator (double, object, double, object, double)(NewStruct value) {
 				return (value.Peak, value.Item2, value.OffPeak, value.Item4, value.SuperOffPeak);
 			}
 
+			/// <summary>
+			/// Lets a five-element tuple be assigned directly where this record is expected.
+			/// </summary>
 			public static implicit operator NewStruct((double, object, double, object, double) value) {
 				return new NewStruct(value.Item1, value.Item2, value.Item3, value.Item4, value.Item5);
 			}
