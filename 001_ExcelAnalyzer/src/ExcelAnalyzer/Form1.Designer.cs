@@ -251,7 +251,6 @@ namespace ExcelAnalyzer {
             this.textBoxStartDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textBoxStartDate.Location = new System.Drawing.Point(3, 3);
             this.textBoxStartDate.Name = "textBoxStartDate";
-            this.textBoxStartDate.PlaceholderText = "Start MM-dd";
             this.textBoxStartDate.Size = new System.Drawing.Size(658, 31);
             this.textBoxStartDate.TabIndex = 0;
             // 
@@ -260,7 +259,6 @@ namespace ExcelAnalyzer {
             this.textBoxEndDate.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textBoxEndDate.Location = new System.Drawing.Point(667, 3);
             this.textBoxEndDate.Name = "textBoxEndDate";
-            this.textBoxEndDate.PlaceholderText = "End MM-dd";
             this.textBoxEndDate.Size = new System.Drawing.Size(658, 31);
             this.textBoxEndDate.TabIndex = 1;
             // 
