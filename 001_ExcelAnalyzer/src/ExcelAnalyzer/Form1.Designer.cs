@@ -112,6 +112,7 @@ namespace ExcelAnalyzer {
             this.dateTimePickerStart.Size = new System.Drawing.Size(300, 31);
             this.dateTimePickerStart.TabIndex = 2;
             this.dateTimePickerStart.Value = new System.DateTime(2025, 6, 15, 5, 17, 0, 0);
+            this.dateTimePickerStart.ValueChanged += new System.EventHandler(this.dateTimePickerStart_ValueChanged);
             // 
             // dateTimePickerEnd
             // 
@@ -120,6 +121,7 @@ namespace ExcelAnalyzer {
             this.dateTimePickerEnd.Size = new System.Drawing.Size(300, 31);
             this.dateTimePickerEnd.TabIndex = 1;
             this.dateTimePickerEnd.Value = new System.DateTime(2025, 6, 22, 5, 16, 0, 0);
+            this.dateTimePickerEnd.ValueChanged += new System.EventHandler(this.dateTimePickerEnd_ValueChanged);
             // 
             // numScale
             // 
@@ -220,6 +222,7 @@ namespace ExcelAnalyzer {
             this.buttonSummary.Text = "Summary";
             this.buttonSummary.UseVisualStyleBackColor = true;
             this.buttonSummary.Click += new System.EventHandler(this.btnCompare_Click);
+            this.buttonSummary.Click += new System.EventHandler(this.buttonSummary_Click);
             // 
             // btnSelectFile2
             // 
@@ -342,6 +345,7 @@ namespace ExcelAnalyzer {
             this.Controls.Add(this.splitContainerMain);
             this.Controls.Add(this.labelKey);
             this.Name = "Form1";
+            this.Load += new System.EventHandler(this.Form1_Load);
             this.splitContainerMain.Panel1.ResumeLayout(false);
             this.splitContainerMain.Panel1.PerformLayout();
             this.splitContainerMain.Panel2.ResumeLayout(false);

@@ -477,14 +477,13 @@ namespace ExcelAnalyzer {
 			foreach (DateTime barSeries in commonDates) {
 				DateTime dayOnly = barSeries;
 
-				// This takes only the first entry matching the month and day. If a file has
-				// several timestamps on one day, or the same day in two years, the rest are
-				// ignored. A date missing from a file gives 0.
+				// This sums every entry matching the month and day, so several timestamps on one
+				// day, or the same day in two years, all count. A date missing from a file gives 0.
 				double file1Total = dataFile1.Where(kvp => kvp.Key.Month == dayOnly.Month && kvp.Key.Day == dayOnly.Day)
-											 .Select(kvp => kvp.Value).FirstOrDefault();
+											 .Sum(kvp => kvp.Value);
 
 				double file2Total = dataFile2.Where(kvp => kvp.Key.Month == dayOnly.Month && kvp.Key.Day == dayOnly.Day)
-											 .Select(kvp => kvp.Value).FirstOrDefault();
+											 .Sum(kvp => kvp.Value);
 
 				DateTime safeDate = new DateTime(2000, dayOnly.Month, dayOnly.Day);
 
@@ -503,10 +502,6 @@ namespace ExcelAnalyzer {
 				data2[safeDate] = (file2Total, cost2);
 				// Add to DataTable
 				table.Rows.Add(safeDate.ToString("MM-dd"), file1Total, split1.Peak, split1.OffPeak, split1.SuperOffPeak, cost1, file2Total, split2.Peak, split2.OffPeak, split2.SuperOffPeak, cost2, file2Total - file1Total, cost2 - cost1);
-
-				// Update cumulative totals
-				cumulativeFile1 += file1Total;
-				cumulativeFile2 += file2Total;
 
 				var point1 = new DataPoint
 				{
