@@ -101,13 +101,13 @@ namespace ExcelAnalyzer.Tests {
 				Assert.Equal(200, Cell(0, "File1 Peak Usage (kWh)"), 6);
 				Assert.Equal(700, Cell(0, "File1 Off-Peak Usage (kWh)"), 6);
 				Assert.Equal(300, Cell(0, "File1 Super Off-Peak Usage (kWh)"), 6);
-				Assert.Equal(143, Cell(0, "File1 Cost ($)"), 6);
+				Assert.Equal(145, Cell(0, "File1 Cost ($)"), 6);
 				Assert.Equal(24, Cell(1, "File2 Usage (kWh)"));
 				Assert.Equal(2.86, Cell(1, "File2 Cost ($)"), 6);
-				// 06-16 starts at 1200 kWh, below the 1600 where the dearer tier begins.
-				Assert.Equal(28.6, Cell(1, "File1 Cost ($)"), 6);
+				// 06-16 starts at 1200 kWh, past the 1000 where Tier 3 begins.
+				Assert.Equal(31.0, Cell(1, "File1 Cost ($)"), 6);
 				Assert.Equal(-216, Cell(1, "Usage Difference (kWh)"), 6);
-				Assert.Equal(-25.74, Cell(1, "Cost Difference ($)"), 6);
+				Assert.Equal(-28.14, Cell(1, "Cost Difference ($)"), 6);
 				var cumulative = Field<Chart>(form, "chart2").Series.Single(s => s.Name == "Cumulative File 1");
 				Assert.Equal(new[] { 1200.0, 1440.0 }, cumulative.Points.Select(p => p.YValues[0]));
 			}
@@ -120,12 +120,12 @@ namespace ExcelAnalyzer.Tests {
 				Field<TextBox>(form, "textBoxStartDate").Text = "06-16";
 				Field<TextBox>(form, "textBoxEndDate").Text = "06-20";
 				CloseMessageBoxes(() => Field<Button>(form, "analyze1").PerformClick());
-				Assert.Equal("Total Usage Difference: -216.00 kWh\nTotal Cost Difference: $-25.74\nMatching Days: 1", label.Text);
+				Assert.Equal("Total Usage Difference: -216.00 kWh\nTotal Cost Difference: $-28.14\nMatching Days: 1", label.Text);
 
 				Field<TextBox>(form, "textBoxStartDate").Text = "6/16";
 				var shown = CloseMessageBoxes(() => Field<Button>(form, "analyze1").PerformClick());
 				Assert.Equal(": Please enter dates in MM-dd format.", Assert.Single(shown));
-				Assert.Equal("Total Usage Difference: -216.00 kWh\nTotal Cost Difference: $-25.74\nMatching Days: 1", label.Text);
+				Assert.Equal("Total Usage Difference: -216.00 kWh\nTotal Cost Difference: $-28.14\nMatching Days: 1", label.Text);
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace ExcelAnalyzer.Tests {
 				var shown = CloseMessageBoxes(() => Field<Button>(form, "buttonSummary").PerformClick());
 				Assert.Equal(": Number of common dates: 2", shown.First());
 				Assert.StartsWith("Total Usage Delta: -1392.00\nTotal Cost Delta: ", Field<Label>(form, "labelResult").Text);
-				Assert.Contains("165.88", Field<Label>(form, "labelResult").Text);
+				Assert.Contains("170.28", Field<Label>(form, "labelResult").Text);
 				Assert.StartsWith("Summary: ", shown.Last());
 				Assert.Contains($"{"Total Usage",-20}{1440,15:F2}{48,15:F2}{-1392,15:F2}", shown.Last());
 			}
@@ -148,7 +148,7 @@ namespace ExcelAnalyzer.Tests {
 				var series = Field<Chart>(form, "chart1").Series;
 				Assert.Equal(new[] { "Usage Difference", "Cost Difference" }, series.Select(s => s.Name));
 				Assert.Equal(new[] { -1176.0, -216.0 }, series[0].Points.Select(p => Math.Round(p.YValues[0], 6)));
-				Assert.Equal(new[] { -140.14, -25.74 }, series[1].Points.Select(p => Math.Round(p.YValues[0], 6)));
+				Assert.Equal(new[] { -142.14, -28.14 }, series[1].Points.Select(p => Math.Round(p.YValues[0], 6)));
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace ExcelAnalyzer.Tests {
 
 				Field<DateTimePicker>(form, "dateTimePickerStart").Value = new DateTime(2025, 6, 15);
 				Field<DateTimePicker>(form, "dateTimePickerEnd").Value = new DateTime(2025, 6, 15);
-				Assert.Contains($"Date: 06-15{Environment.NewLine}  File 1 Usage: 1200.00 kWh, Cost: $143.00", text.Text);
+				Assert.Contains($"Date: 06-15{Environment.NewLine}  File 1 Usage: 1200.00 kWh, Cost: $145.00", text.Text);
 				Assert.DoesNotContain("06-16", text.Text);
 			}
 		}

@@ -150,13 +150,14 @@ namespace ExcelAnalyzer {
 		/// bound taken from cumulativeUsage, which the caller owns and which this method advances
 		/// by the amount it prices. Tiers already passed are skipped. Usage left over after the
 		/// last tier adds no cost. Zero or negative usage returns 0 and leaves the total unchanged.
+		/// A tier ends at the larger of its two thresholds.
 		/// </summary>
 		private double CalculateCostByTiers(double usage, ref double cumulativeUsage, Func<TierPricing, double> getPrice) {
 			double totalCost = 0;
 			foreach (var tier in currentTiers.OrderBy(t => t.StartThreshold)) {
-				if (cumulativeUsage >= tier.StartThreshold + tier.EndThreshold) continue;
+				if (cumulativeUsage >= Math.Max(tier.StartThreshold, tier.EndThreshold)) continue;
 
-				var availableInTier = (tier.StartThreshold + tier.EndThreshold) - cumulativeUsage;
+				var availableInTier = Math.Max(tier.StartThreshold, tier.EndThreshold) - cumulativeUsage;
 				var usageInTier = Math.Min(availableInTier, usage);
 
 				if (usageInTier > 0) {
