@@ -127,6 +127,15 @@ namespace ExcelAnalyzer.Tests {
 				Assert.Equal(": Please enter dates in MM-dd format.", Assert.Single(shown));
 				Assert.Equal("Total Usage Difference: -216.00 kWh\nTotal Cost Difference: $-28.14\nMatching Days: 1", label.Text);
 			}
+			// 29 February is found whatever the clock's year.
+			using (var form = new Form1()) {
+				form.Show();
+				LoadFile(form, "dataFile1", Workbook(7, ("2024-02-29 12:00", 24)));
+				Field<TextBox>(form, "textBoxStartDate").Text = "02-29";
+				Field<TextBox>(form, "textBoxEndDate").Text = "03-01";
+				CloseMessageBoxes(() => Field<Button>(form, "analyze1").PerformClick());
+				Assert.Equal("Total Usage Difference: -24.00 kWh\nTotal Cost Difference: $-2.86\nMatching Days: 1", Field<Label>(form, "labelResult").Text);
+			}
 		}
 
 		[Fact]
@@ -138,6 +147,12 @@ namespace ExcelAnalyzer.Tests {
 				Assert.Contains("170.28", Field<Label>(form, "labelResult").Text);
 				Assert.StartsWith("Summary: ", shown.Last());
 				Assert.Contains($"{"Total Usage",-20}{1440,15:F2}{48,15:F2}{-1392,15:F2}", shown.Last());
+
+				// LoadData reads the grid's own columns back into the same figures.
+				shown = CloseMessageBoxes(() => Call(form, "buttonLoadData_Click", null, EventArgs.Empty));
+				Assert.Equal(": Common dates (normalized): 2", Assert.Single(shown));
+				CloseMessageBoxes(() => Field<Button>(form, "buttonSummary").PerformClick());
+				Assert.StartsWith("Total Usage Delta: -1392.00\nTotal Cost Delta: ", Field<Label>(form, "labelResult").Text);
 			}
 		}
 
@@ -149,6 +164,11 @@ namespace ExcelAnalyzer.Tests {
 				Assert.Equal(new[] { "Usage Difference", "Cost Difference" }, series.Select(s => s.Name));
 				Assert.Equal(new[] { -1176.0, -216.0 }, series[0].Points.Select(p => Math.Round(p.YValues[0], 6)));
 				Assert.Equal(new[] { -142.14, -28.14 }, series[1].Points.Select(p => Math.Round(p.YValues[0], 6)));
+			}
+			using (var form = new Form1()) {
+				form.Show();
+				Field<Button>(form, "button1").PerformClick();
+				Assert.Empty(Field<Chart>(form, "chart1").Series);
 			}
 		}
 
@@ -164,6 +184,11 @@ namespace ExcelAnalyzer.Tests {
 				Field<DateTimePicker>(form, "dateTimePickerEnd").Value = new DateTime(2025, 6, 15);
 				Assert.Contains($"Date: 06-15{Environment.NewLine}  File 1 Usage: 1200.00 kWh, Cost: $145.00", text.Text);
 				Assert.DoesNotContain("06-16", text.Text);
+
+				// The same days picked as grid rows.
+				Field<DataGridView>(form, "dataGridView1").Rows[0].Selected = true;
+				Call(form, "dateTimePicker1_ValueChanged", null, EventArgs.Empty);
+				Assert.StartsWith($"Date: 06-15{Environment.NewLine}  File 1: 1200.00 kWh = $145.00{Environment.NewLine}  File 2: 24.00 kWh = $2.86", text.Text);
 			}
 		}
 

@@ -843,7 +843,7 @@ namespace ExcelAnalyzer {
 		private void dateTimePicker1_ValueChanged(object sender, EventArgs e) {
 			List<DateTime> selectedDates = dataGridView1.SelectedRows
 	.Cast<DataGridViewRow>()
-	.Select(r => (DateTime)r.Cells["Date"].Value)
+	.Select(r => DateTime.ParseExact("2000-" + r.Cells["Date"].Value, "yyyy-MM-dd", null))
 	.ToList();
 
 			ShowTierDifferencesForDates(selectedDates);
@@ -872,10 +872,10 @@ namespace ExcelAnalyzer {
 			var sb = new StringBuilder();
 
 			foreach (var date in selectedDates) {
-				// Entries are matched on the full date including the year, unlike the
-				// month-and-day matching used elsewhere. All timestamps on that day are summed.
-				var file1Entries = dataFile1.Where(entry => entry.Key.Date == date.Date);
-				var file2Entries = dataFile2.Where(entry => entry.Key.Date == date.Date);
+				// Entries are matched on the month and day, as the grid's dates carry no year. All
+				// timestamps on that day are summed.
+				var file1Entries = dataFile1.Where(entry => entry.Key.Month == date.Month && entry.Key.Day == date.Day);
+				var file2Entries = dataFile2.Where(entry => entry.Key.Month == date.Month && entry.Key.Day == date.Day);
 
 				if (file1Entries.Any() && file2Entries.Any()) {
 					double file1Usage = file1Entries.Sum(entry => entry.Value);
@@ -895,14 +895,14 @@ namespace ExcelAnalyzer {
 								 + CalculateCostByTiers(split2.OffPeak, ref cumulativeFile2, tier => tier.OffPeak)
 								 + CalculateCostByTiers(split2.SuperOffPeak, ref cumulativeFile2, tier => tier.SuperOffPeak);
 
-					sb.AppendLine($"Date: {date:MM/dd/yyyy}");
+					sb.AppendLine($"Date: {date:MM-dd}");
 					sb.AppendLine($"  File 1: {file1Usage:F2} kWh = ${cost1:F2}");
 					sb.AppendLine($"  File 2: {file2Usage:F2} kWh = ${cost2:F2}");
 					sb.AppendLine($"  Δ Usage: {file2Usage - file1Usage:F2} kWh");
 					sb.AppendLine($"  Δ Cost: ${cost2 - cost1:F2}");
 					sb.AppendLine();
 				} else {
-					sb.AppendLine($"Date: {date:MM/dd/yyyy} — data missing from one or both files.");
+					sb.AppendLine($"Date: {date:MM-dd} — data missing from one or both files.");
 				}
 
 				// Set on every pass, so the box ends up holding all the dates that were processed.
@@ -913,8 +913,8 @@ namespace ExcelAnalyzer {
 
 		private void buttonSearch_Click(object sender, EventArgs e) {
 			// Retrieve dates
-			if (!DateTime.TryParseExact(textBoxStartDate.Text.Trim(), "MM-dd", null, System.Globalization.DateTimeStyles.None, out var start) ||
-				!DateTime.TryParseExact(textBoxEndDate.Text.Trim(), "MM-dd", null, System.Globalization.DateTimeStyles.None, out var end)) {
+			if (!DateTime.TryParseExact("2000-" + textBoxStartDate.Text.Trim(), "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var start) ||
+				!DateTime.TryParseExact("2000-" + textBoxEndDate.Text.Trim(), "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var end)) {
 				MessageBox.Show("Please enter dates in MM-dd format.");
 				return;
 			}
@@ -969,8 +969,9 @@ namespace ExcelAnalyzer {
 				if (dateValue == null) continue;
 
 				// The grid stores dates as "MM-dd" strings, so they are parsed back in the same
-				// format. Both bounds of the range are inclusive.
-				if (DateTime.TryParseExact(dateValue, "MM-dd", null, System.Globalization.DateTimeStyles.None, out DateTime parsedDate)) {
+				// format, in leap year 2000 so that 29 February parses. Both bounds of the range are
+				// inclusive.
+				if (DateTime.TryParseExact("2000-" + dateValue, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out DateTime parsedDate)) {
 					parsedDate = new DateTime(2000, parsedDate.Month, parsedDate.Day);
 
 					if (parsedDate >= start && parsedDate <= end) {
@@ -1017,8 +1018,8 @@ namespace ExcelAnalyzer {
 
 		private void RunSearch() {
 			// Retrieve dates
-			if (!DateTime.TryParseExact(textBoxStartDate.Text.Trim(), "MM-dd", null, System.Globalization.DateTimeStyles.None, out var start) ||
-				!DateTime.TryParseExact(textBoxEndDate.Text.Trim(), "MM-dd", null, System.Globalization.DateTimeStyles.None, out var end)) {
+			if (!DateTime.TryParseExact("2000-" + textBoxStartDate.Text.Trim(), "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var start) ||
+				!DateTime.TryParseExact("2000-" + textBoxEndDate.Text.Trim(), "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var end)) {
 				MessageBox.Show("Please enter dates in MM-dd format.");
 				return;
 			}
@@ -1063,7 +1064,7 @@ namespace ExcelAnalyzer {
 
 				var dateValue = row.Cells[dateColumnIndex].Value?.ToString();
 
-				if (DateTime.TryParseExact(dateValue, "MM-dd", null, System.Globalization.DateTimeStyles.None, out var rowDate)) {
+				if (DateTime.TryParseExact("2000-" + dateValue, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out var rowDate)) {
 					rowDate = new DateTime(2000, rowDate.Month, rowDate.Day);
 
 					if (rowDate >= start && rowDate <= end) {
@@ -1092,14 +1093,13 @@ namespace ExcelAnalyzer {
 
 			foreach (DataGridViewRow row in dataGridView1.Rows) {
 				if (row.IsNewRow) continue;
-				// Reads cells named "Date", "Usage1", "Cost1", "Usage2" and "Cost2", and rows are
-				// kept only when all five parse. The keys are replaced with new dictionaries
-				// rather than cleared.
-				if (DateTime.TryParse(row.Cells["Date"].Value?.ToString(), out DateTime dateKey) &&
-					double.TryParse(row.Cells["Usage1"].Value?.ToString(), out usage1) &&
-					double.TryParse(row.Cells["Cost1"].Value?.ToString(), out cost1) &&
-					double.TryParse(row.Cells["Usage2"].Value?.ToString(), out usage2) &&
-					double.TryParse(row.Cells["Cost2"].Value?.ToString(), out cost2)) {
+				// Reads the grid's date, usage and cost cells, and rows are kept only when all five
+				// parse. The keys are replaced with new dictionaries rather than cleared.
+				if (DateTime.TryParseExact("2000-" + row.Cells["Date"].Value, "yyyy-MM-dd", null, System.Globalization.DateTimeStyles.None, out DateTime dateKey) &&
+					double.TryParse(row.Cells["File1 Usage (kWh)"].Value?.ToString(), out usage1) &&
+					double.TryParse(row.Cells["File1 Cost ($)"].Value?.ToString(), out cost1) &&
+					double.TryParse(row.Cells["File2 Usage (kWh)"].Value?.ToString(), out usage2) &&
+					double.TryParse(row.Cells["File2 Cost ($)"].Value?.ToString(), out cost2)) {
 					DateTime normalizedDate = new DateTime(2000, dateKey.Month, dateKey.Day);
 					data1[normalizedDate] = (usage1, cost1);
 					data2[normalizedDate] = (usage2, cost2);
@@ -1255,6 +1255,8 @@ namespace ExcelAnalyzer {
 		}
 
 		private void button1_Click_1(object sender, EventArgs e) {
+			// The chart has no area, and there is nothing to chart, until a file is loaded.
+			if (chart1.ChartAreas.Count == 0) return;
 			chart1.Series.Clear();
 			chart1.ChartAreas[0].AxisX.LabelStyle.Angle = -45;
 			chart1.ChartAreas[0].AxisX.Interval = 1;
