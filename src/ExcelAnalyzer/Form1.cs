@@ -252,9 +252,9 @@ namespace ExcelAnalyzer {
 		private Dictionary<DateTime, double> GetDailyTotals(ExcelWorksheet worksheet, int dateCol, int usageCol, int startRow) {
 			var dailyTotals = new Dictionary<DateTime, double>();
 			double total = 0;
-			for (int row = worksheet.Dimension.End.Row, rowLoop = startRow; rowLoop <= row; rowLoop++) {
-				var cellDate = worksheet.Cells[rowLoop, dateCol].Text;
-				var cellUsage = worksheet.Cells[rowLoop, usageCol].Text;
+			for (int endRow = worksheet.Dimension.End.Row, row = startRow; row <= endRow; row++) {
+				var cellDate = worksheet.Cells[row, dateCol].Text;
+				var cellUsage = worksheet.Cells[row, usageCol].Text;
 
 				if (DateTime.TryParse(cellDate, out DateTime rawDate) &&
 					double.TryParse(cellUsage, out double usage)) {
@@ -355,7 +355,7 @@ namespace ExcelAnalyzer {
 			usageArea.BorderWidth = 1;
 			chart1.ChartAreas.Add(usageArea);
 
-			Series ser = new Series("File 1 Usage")
+			Series usageSeries1 = new Series("File 1 Usage")
 			{
 				ChartType = SeriesChartType.Column,
 				Color = Color.Blue,
@@ -405,7 +405,7 @@ namespace ExcelAnalyzer {
 				TextAlignment = StringAlignment.Near,
 				Interval = 0
 			};
-			chart1.Series.Add(ser);
+			chart1.Series.Add(usageSeries1);
 			usageArea.AxisY.StripLines.Add(tier1);
 			usageArea.AxisY.StripLines.Add(tier2);
 			usageArea.AxisY.StripLines.Add(tier3);
@@ -475,18 +475,15 @@ namespace ExcelAnalyzer {
 				XValueType = ChartValueType.String,
 				ChartArea = "CumulativeArea"
 			};
-			foreach (DateTime barSeries in commonDates) {
-				DateTime dayOnly = barSeries;
+			foreach (DateTime safeDate in commonDates) {
 
 				// This sums every entry matching the month and day, so several timestamps on one
 				// day, or the same day in two years, all count. A date missing from a file gives 0.
-				double file1Total = dataFile1.Where(kvp => kvp.Key.Month == dayOnly.Month && kvp.Key.Day == dayOnly.Day)
+				double file1Total = dataFile1.Where(kvp => kvp.Key.Month == safeDate.Month && kvp.Key.Day == safeDate.Day)
 											 .Sum(kvp => kvp.Value);
 
-				double file2Total = dataFile2.Where(kvp => kvp.Key.Month == dayOnly.Month && kvp.Key.Day == dayOnly.Day)
+				double file2Total = dataFile2.Where(kvp => kvp.Key.Month == safeDate.Month && kvp.Key.Day == safeDate.Day)
 											 .Sum(kvp => kvp.Value);
-
-				DateTime safeDate = new DateTime(2000, dayOnly.Month, dayOnly.Day);
 
 
 				var split1 = SplitUsage(file1Total);
@@ -560,11 +557,9 @@ namespace ExcelAnalyzer {
 				chart1.Series.Add(barSeries1);  // add bar chart
 				chart1.Series.Add(barSeries2);
 
-				var ca = chart1.ChartAreas[0];
-				ca.InnerPlotPosition = new ElementPosition(15f, 10f, 75f, 80f);
+				area.InnerPlotPosition = new ElementPosition(15f, 10f, 75f, 80f);
 
-				var ca2 = chart2.ChartAreas[0];
-				ca2.InnerPlotPosition = new ElementPosition(15f, 10f, 75f, 80f);
+				chart2.ChartAreas[0].InnerPlotPosition = new ElementPosition(15f, 10f, 75f, 80f);
 
 				AddTieredStripLines(chart1);
 
@@ -576,11 +571,11 @@ namespace ExcelAnalyzer {
 		/// green, 600.5 is purple and anything above 1000 is dark blue. These bounds must match the
 		/// strip lines and legend text.
 		/// </summary>
-		internal static Color GetDailyColorByCumulative(double cumulativeFile1) {
+		internal static Color GetDailyColorByCumulative(double cumulativeUsage) {
 			// Based on Tier 1 and Tier 2 thresholds
-			if (cumulativeFile1 <= 600) {
+			if (cumulativeUsage <= 600) {
 				return Color.Green;
-			} else if (cumulativeFile1 <= 1000) {
+			} else if (cumulativeUsage <= 1000) {
 				return Color.MediumPurple;
 			} else {
 				return Color.DarkBlue;
@@ -1122,8 +1117,6 @@ namespace ExcelAnalyzer {
 
 		private void dateTimePickerStart_ValueChanged(object sender, EventArgs e) {
 			FilterDataByDateRange();
-			DateTime start = new DateTime(2000, dateTimePickerStart.Value.Month, dateTimePickerStart.Value.Day);
-			DateTime end = new DateTime(2000, dateTimePickerEnd.Value.Month, dateTimePickerEnd.Value.Day);
 		}
 		private void dateTimePickerEnd_ValueChanged(object sender, EventArgs e) {
 			FilterDataByDateRange();
